@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEditor;  // allows the link between Unity and script's language 
+
+// class quitting
+public class QuitApplication : MonoBehaviour 
+{
+    // is the function in Unity ; when you click on quit button, the function start
+    public void Quit()
+    {
+        // Exit the computer
+        Application.Quit();
+        // Stops play mode in the editor, where Application.Quit has no effect.
+        EditorApplication.isPlaying = false;   
+    }
+}
