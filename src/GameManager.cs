@@ -89,5 +89,6 @@ public class GameManager : MonoBehaviour
     
     public void Quit()
     {
+        Application.Quit();
     }
 }

@@ -106,9 +106,8 @@ public class Human : MonoBehaviour
     // There is 20 seconds since last bite to earn back a health point
     protected void Getting_health()
     {
-        // Health rises by one every frame while below 100, and once more whenever 20 seconds pass
-        // without a bite; at 60 frames per second, 10 reaches 100 in 1.5 seconds.
-        if(time_since_last_bite >= 20 || Family_happiness < 100)
+        // One point comes back each time 20 seconds pass without a bite, up to 100.
+        if(time_since_last_bite >= 20 && Family_happiness < 100)
         {
             Family_happiness ++;
             time_since_last_bite = 0;
