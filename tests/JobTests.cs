@@ -3,7 +3,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.Audio;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -25,7 +24,8 @@ public class JobTests
         foreach (var line in lines) Host.Step(line);
     }
 
-    // The scene once the enemies have started, standing still so that only the scripts under test move them
+    // The scene once the enemies have started, standing still so that only the scripts under test
+    // move them
     static void Frozen(string scene)
     {
         Play(scene, "*2");
@@ -117,7 +117,6 @@ public class JobTests
         Frozen("player1");
         var events = Find<EventSystem>();
         for (int i = 0; i < 10; i++) Bite(Named("player 1"));
-        Host.Step("");
         Assert.Equal("menu button", events.currentSelectedGameObject.name);
         Host.Step("click GoToMenu");
         Assert.NotSame(events, Find<EventSystem>());
