@@ -25,7 +25,7 @@ while (!Engine.hasQuit && (line = Console.ReadLine()) != null)
     {
         Host.Step(line);
     }
-    catch (Exception e) when (e is ArgumentException || e is FormatException)
+    catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
     {
         Console.WriteLine(e.Message);
     }
@@ -74,14 +74,14 @@ public static class Host
 
     public static void Print()
     {
-        var sky = RenderSettings.skybox == null ? "" : FormattableString.Invariant($", sky exposure {RenderSettings.skybox.GetFloat("_Exposure"):0.000}");
-        Console.WriteLine(FormattableString.Invariant($"== {SceneManager.GetActiveScene().name}, {Time.time:0.00} s played, timeScale {Time.timeScale}{sky}"));
+        var sky = RenderSettings.skybox == null ? "" : Invariant($", sky exposure {RenderSettings.skybox.GetFloat("_Exposure"):0.000}");
+        Console.WriteLine(Invariant($"== {SceneManager.GetActiveScene().name}, {Time.time:0.00} s played, timeScale {Time.timeScale}{sky}"));
         foreach (var o in Engine.ActiveObjects())
         {
             var forward = o.transform.rotation * new Vector3(0, 0, 1);
             double facing = (Math.Atan2(forward.x, forward.z) * 180 / Math.PI + 360) % 360;
             var shows = o.GetComponents<Component>().Select(Show).Where(s => s != "");
-            Console.WriteLine(FormattableString.Invariant($"{o.name} [{o.tag}] {o.transform.position} facing {facing:0}: ") + string.Join("; ", shows));
+            Console.WriteLine(Invariant($"{o.name} [{o.tag}] {o.transform.position} facing {facing:0}: ") + string.Join("; ", shows));
         }
     }
 
