@@ -8,13 +8,13 @@ public class CameraPosition : MonoBehaviour
     void Start()
     {
         // The camera is placed in Start so the first frame is already aligned with PersoP.
-        this.transform.position = PersoP.transform.TransformPoint(PersoP.transform.position);
+        this.transform.position = PersoP.transform.position;
     }
 
     // Update is called once per frame
     void Update()
     {
         // Repeated every frame so the camera keeps following PersoP as it moves.
-        this.transform.position = PersoP.transform.TransformPoint(PersoP.transform.position);
+        this.transform.position = PersoP.transform.position;
     }
 }

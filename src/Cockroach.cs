@@ -27,15 +27,14 @@ public class Cockroach : Insect
 
 
             /*
-             * Si il n'y a plus rien dans le tableau du tag on sort de la boucle
+             * Si il n'y a plus rien dans le tableau du tag on passe au tag suivant
              * on met direction a random
              */
 
             if (GameObject.FindGameObjectsWithTag(food_tag).Length == 0)
             {
-                // An empty tag stops the whole scan, so later tags in the list are skipped even if
-                // they have objects.
-                break;
+                // An empty tag is skipped, so later tags in the list are still scanned.
+                continue;
             }
                 
                           
@@ -45,9 +44,10 @@ public class Cockroach : Insect
             //Pour éviter que ca plante on vérifie que le tableau ne soit pas vide
             if (targets.Length != 0)
             {
-                // The search restarts from the first object of each tag, so the last tag that has
-                // objects decides the target, not the nearest overall.
-                best_distance = Vector3.Distance(transform.position, targets[0].transform.position);
+                // The best distance starts from the first tag that has objects and carries over to
+                // the later tags, so the nearest object overall is the target.
+                if (target_nearest == null)
+                    best_distance = Vector3.Distance(transform.position, targets[0].transform.position);
                 foreach (GameObject new_target in targets)
                 {
                     

@@ -27,8 +27,8 @@ public class HealthBar : MonoBehaviour
         int health = Human.GetHealth();
         for(int i = 9; i >= 0 ; i--)
         {
-            // Segment i turns off below i*10 health: with health 35, segments 4 to 9 are off.
-            if(health < i*10)
+            // Segment i turns off at i*10 health or below: with health 35, segments 4 to 9 are off.
+            if(health <= i*10)
             {
                 window[i].GetComponent<Renderer>().material.mainTexture = off;
             }

@@ -1,5 +1,7 @@
 using UnityEngine;
+#if UNITY_EDITOR
 using UnityEditor;  // allows the link between Unity and script's language 
+#endif
 
 // class quitting
 public class QuitApplication : MonoBehaviour 
@@ -10,6 +12,8 @@ public class QuitApplication : MonoBehaviour
         // Exit the computer
         Application.Quit();
         // Stops play mode in the editor, where Application.Quit has no effect.
+#if UNITY_EDITOR
         EditorApplication.isPlaying = false;   
+#endif
     }
 }

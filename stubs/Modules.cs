@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, not Unity: the UI, event system, scene, audio mixer and editor members
+// Stand-in for the Unity engine, not Unity: the UI, event system, scene and audio mixer members
 // that the game's scripts in src/ and the start program call, written from those callers.
 using System.Collections.Generic;
 
@@ -104,16 +104,4 @@ namespace UnityEngine.Animations
 {
     // The namespace holds no type that the scripts use; this one only makes it exist for them
     public static class AnimationsNamespace { }
-}
-
-namespace UnityEditor
-{
-    public static class EditorApplication
-    {
-        public static bool isPlaying
-        {
-            get => !UnityEngine.Engine.hasQuit;
-            set => UnityEngine.Engine.hasQuit |= !value;
-        }
-    }
 }

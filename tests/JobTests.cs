@@ -212,9 +212,14 @@ public class JobTests
         Play("player2", "");
         var cockroach = Tagged("cockroach")[0];
         cockroach.transform.position = new Vector3(7, 0, 0);
+        // food of its second tag, farther than the nearest Human
+        var lizard = Tagged("lizard")[0];
+        lizard.tag = "lezard";
+        lizard.transform.position = new Vector3(7, 0, 10);
         Host.Step("");
         Assert.Equal(0.05f, cockroach.GetComponent<Cockroach>().speed);
         Assert.Equal(6.95f, cockroach.transform.position.x, 4);
+        lizard.tag = "lizard";
 
         foreach (var player in Tagged("Human")) player.tag = "Untagged";
         Host.Step("");
@@ -257,7 +262,7 @@ public class JobTests
     {
         Frozen("player1");
         var segments = Enumerable.Range(0, 10).Select(i => Named("segment " + i).GetComponent<Renderer>().material).ToArray();
-        Assert.Equal(new[] { "on", "on", "off" }, segments.Take(3).Select(s => s.mainTexture.name));
+        Assert.Equal(new[] { "on", "off", "off" }, segments.Take(3).Select(s => s.mainTexture.name));
         Bite(Named("player 1"));
         Assert.Equal(new[] { "on", "off" }, segments.Take(2).Select(s => s.mainTexture.name));
     }
@@ -331,7 +336,7 @@ public class JobTests
     {
         Play("player2", "Z *3", "D", "Z *4");
         var player = Named("player 2").transform;
-        Assert.Equal(player.TransformPoint(player.position), Named("camera 2").transform.position);
+        Assert.Equal(player.position, Named("camera 2").transform.position);
     }
 
     [Fact]
