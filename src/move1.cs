@@ -75,11 +75,11 @@ public class move1 : MonoBehaviour
         if(Input.GetKey (KeyCode.N)){
             // N swats: every mosquito within 2 units is moved to a random spot in the area at
             // height 1.5.
-            GameObject[] mosqtoTMP = GameObject.FindGameObjectsWithTag ("mosquito");
-            foreach(GameObject mosq in mosqtoTMP){
+            GameObject[] mosquitoList = GameObject.FindGameObjectsWithTag ("mosquito");
+            foreach(GameObject mosquito in mosquitoList){
                 
-                if(Vector3.Distance (mosq.gameObject.transform.position, gameObject.transform.position)< 2.0f){
-                mosq.gameObject.transform.position = new Vector3(Random.Range(dR, dL), 1.5f, Random.Range(dB, dH));
+                if(Vector3.Distance (mosquito.gameObject.transform.position, gameObject.transform.position)< 2.0f){
+                mosquito.gameObject.transform.position = new Vector3(Random.Range(dR, dL), 1.5f, Random.Range(dB, dH));
                 }
             }
             anim.SetTrigger("Kapa");
@@ -90,19 +90,18 @@ public class move1 : MonoBehaviour
         if(Input.GetKey (KeyCode.M)){
             anim.SetTrigger("Clapping");
             Debug.Log("Ao zay N a");
-            GameObject[] lizardTMP = GameObject.FindGameObjectsWithTag ("lizard");
-             foreach(GameObject li in lizardTMP){
+            GameObject[] lizardList = GameObject.FindGameObjectsWithTag ("lizard");
+             foreach(GameObject lizard in lizardList){
                 
-                if(Vector3.Distance (li.gameObject.transform.position, gameObject.transform.position)< 2.0f){
-                li.gameObject.transform.position = new Vector3(Random.Range(dR, dL), 100, Random.Range(dB, dH));
+                if(Vector3.Distance (lizard.gameObject.transform.position, gameObject.transform.position)< 2.0f){
+                lizard.gameObject.transform.position = new Vector3(Random.Range(dR, dL), 100, Random.Range(dB, dH));
                 }
             }
-            GameObject[] cockrTMP = GameObject.FindGameObjectsWithTag ("cockroach");
-            foreach(GameObject co in cockrTMP){
+            GameObject[] cockroachList = GameObject.FindGameObjectsWithTag ("cockroach");
+            foreach(GameObject cockroach in cockroachList){
                 
-                if(Vector3.Distance (co.gameObject.transform.position, gameObject.transform.position)< 2.0f){
-                float val = Random.Range(dR, dL);
-                co.gameObject.transform.position = new Vector3(val, 100, Random.Range(dB, dH));
+                if(Vector3.Distance (cockroach.gameObject.transform.position, gameObject.transform.position)< 2.0f){
+                cockroach.gameObject.transform.position = new Vector3(Random.Range(dR, dL), 100, Random.Range(dB, dH));
                 }
             }
         }

@@ -112,7 +112,7 @@ public class move2 : MonoBehaviour
                 {
                     // Clapped lizards are all sent to the same point high above the field rather
                     // than removed, so they still carry their tag.
-                    lizard.gameObject.transform.position = new Vector3((float)9.4, 100, (float)23);
+                    lizard.gameObject.transform.position = new Vector3(9.4f, 100, 23);
                 }
             }
 
