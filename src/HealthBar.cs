@@ -5,17 +5,17 @@ public class HealthBar : MonoBehaviour
 {
     public Texture2D on;
     public Texture2D off;
-    private GameObject[] window;
+    private GameObject[] segments;
     
     // Are the conditions of the Health bar
     void Start () 
     {
-        window = new GameObject[10];
+        segments = new GameObject[10];
         for(int i = 0; i<10; i++)
         {
             // Needs at least ten children with a Renderer; children 0 to 9 are the segments.
-            window[i] = gameObject.transform.GetChild(i).gameObject;
-            window[i].GetComponent<Renderer>().material.mainTexture = on;
+            segments[i] = gameObject.transform.GetChild(i).gameObject;
+            segments[i].GetComponent<Renderer>().material.mainTexture = on;
         }
     }
     
@@ -30,10 +30,10 @@ public class HealthBar : MonoBehaviour
             // Segment i turns off at i*10 health or below: with health 35, segments 4 to 9 are off.
             if(health <= i*10)
             {
-                window[i].GetComponent<Renderer>().material.mainTexture = off;
+                segments[i].GetComponent<Renderer>().material.mainTexture = off;
             }
             else 
-                window[i].GetComponent<Renderer>().material.mainTexture = on;
+                segments[i].GetComponent<Renderer>().material.mainTexture = on;
         }
     }
 }

@@ -13,7 +13,7 @@ public class Human : MonoBehaviour
     /// <summary>
     /// Static, so all Human instances share one health value and one timer; each Start resets both.
     /// </summary>
-    static int Family_happiness;
+    static int Family_Health;
     static float timePassed;
     protected string member;
     float time_since_last_bite;
@@ -42,7 +42,7 @@ public class Human : MonoBehaviour
         ennemies[1] = "cockroach";
         ennemies[2] = "lizard";
 
-        Family_happiness = 10;
+        Family_Health = 10;
 
         timePassed = 0f;
 
@@ -76,7 +76,7 @@ public class Human : MonoBehaviour
                 // enemy count stays constant.
                 other.gameObject.transform.position = new Vector3(Random.Range(dR, dL), 1.5f, Random.Range(dB, dH));
                 
-                Family_happiness --;
+                Family_Health --;
                 
                 time_since_last_bite = 0;
             }
@@ -93,7 +93,7 @@ public class Human : MonoBehaviour
     //For the health bar getter
     public static int GetHealth()
     {
-        return Family_happiness;
+        return Family_Health;
     }
 
     //For the score getter
@@ -107,9 +107,9 @@ public class Human : MonoBehaviour
     protected void Getting_health()
     {
         // One point comes back each time 20 seconds pass without a bite, up to 100.
-        if(time_since_last_bite >= 20 && Family_happiness < 100)
+        if(time_since_last_bite >= 20 && Family_Health < 100)
         {
-            Family_happiness ++;
+            Family_Health ++;
             time_since_last_bite = 0;
         }
     }
