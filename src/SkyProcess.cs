@@ -3,14 +3,14 @@ using UnityEngine;
 //Give live to the sky background
 public class SkyProcess : MonoBehaviour
 {
-    float explosure;
+    float exposure;
     bool plus;
     // Start is called before the first frame update
     void Start()
     {
         plus = true;
-        explosure = Random.Range(0.2f, 1.2f);
-        RenderSettings.skybox.SetFloat("_Exposure", explosure);
+        exposure = Random.Range(0.2f, 1.2f);
+        RenderSettings.skybox.SetFloat("_Exposure", exposure);
     }
 
     // Update is called once per frame
@@ -20,19 +20,19 @@ public class SkyProcess : MonoBehaviour
         if(plus)
         {
             // At 1/100 per second, one sweep from 0.2 to 1.2 takes about 100 seconds.
-            explosure += Time.deltaTime/100;
+            exposure += Time.deltaTime/100;
         }
         else
         {
-            explosure -= Time.deltaTime/100;
+            exposure -= Time.deltaTime/100;
         }
 
         //if the exposure excess a limit, loop to the other limit
-        if(explosure >= 1.2f) plus = !plus;
+        if(exposure >= 1.2f) plus = !plus;
         // Direction flips at either bound; the value can pass a bound by one frame's step.
-        if(explosure <= 0.2f) plus = !plus;
+        if(exposure <= 0.2f) plus = !plus;
 
         //To turn in the right limit
-        RenderSettings.skybox.SetFloat("_Exposure", explosure);
+        RenderSettings.skybox.SetFloat("_Exposure", exposure);
     }
 }

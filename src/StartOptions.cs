@@ -156,10 +156,10 @@ public class StartOptions : MonoBehaviour
             counter += Time.deltaTime;
 
             // Lerp the alpha between start and end, based on counter / time (value 0-1)
-            float alpaha = Mathf.Lerp(startAlpha, endAlpha, counter / time);
+            float alpha = Mathf.Lerp(startAlpha, endAlpha, counter / time);
 
             // Set the canvas group alpha accordingly
-            canvasGroupToFadeAlpha.alpha = alpaha;
+            canvasGroupToFadeAlpha.alpha = alpha;
 
             // Yield until next frame
             yield return null;
@@ -173,12 +173,9 @@ public class StartOptions : MonoBehaviour
         Debug.Log("Coroutine done. Game started in same scene! Put your game starting stuff here.");
     }
     
-    #region Button Implementation - Code Skeletons 
-
     public void PlayNewMusic()
     {
         playMusic.FadeUp(fastFadeIn);
         playMusic.PlaySelectedMusic(menuSettingsData.musicLoopToChangeTo);
     }
-    #endregion Button Implementation - Code Skeletons 
 }
